@@ -1,0 +1,32 @@
+using System.Text;
+
+namespace NationalInstruments.InstrumentStudio.TestStandEditorSupport.Internal
+{
+    internal static class JsonUtility
+    {
+        public static JsonParser GetJsonParserForSerializedData(byte[] serializedData)
+        {
+            var jsonString = Encoding.UTF8.GetString(serializedData);
+            var json = new JsonParser(jsonString);
+            
+            return json;
+        }
+        
+        public static T GetPotentialSessionProperty<T>(JsonParser json, ulong index, string propertyKey)
+        {
+            var key = "PotentialSessions[" + index + "]." + propertyKey;
+
+            var value = default(T);
+            
+            try
+            {
+                value = json.TryGetValueForKeyOrDefault(key, default(T));
+            }
+            catch
+            {
+            }
+
+            return value;
+        }
+    }
+}
