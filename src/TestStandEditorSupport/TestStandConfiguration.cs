@@ -27,9 +27,11 @@ namespace NationalInstruments.InstrumentStudio.TestStandEditorSupport
     /// <summary>The oldest IO configuration data version with which this class implementation is compatible</summary>
     private static readonly Version _oldestCompatibleInstudioTaskVersion = new Version("1.0.0.2");
     /// <summary>The plugin capabilities supported by this class implementation</summary>
-    private static readonly IEnumerable<PluginCapabilities> _supportedPluginCapabilities;
+    private static readonly IEnumerable<PluginCapabilities> _supportedPluginCapabilities =
+      new[] { PluginCapabilities.Sweep, PluginCapabilities.PinMap };
     /// <summary>The plugin runtime capabilities supported by this class implementation</summary>
-    private static readonly IEnumerable<PluginRuntimeCapabilities> _supportedPluginRuntimeCapabilites;
+    private static readonly IEnumerable<PluginRuntimeCapabilities> _supportedPluginRuntimeCapabilites =
+      new[] { PluginRuntimeCapabilities.CreateSessions, PluginRuntimeCapabilities.CustomPanels };
 
     /// <summary>Handles communication between instance 1 and instance 2 of InstrumentStudio</summary>
     [Import]

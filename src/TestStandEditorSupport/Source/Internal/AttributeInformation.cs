@@ -36,7 +36,7 @@ namespace NationalInstruments.InstrumentStudio.TestStandEditorSupport.Internal
         }
 
         public static AttributeInformation CreateSweepableAttribute(string displayName, ulong id, string pythonName, 
-            bool isChannelBased, AttributeDataType type, string units)
+            bool isChannelBased = false, AttributeDataType type = AttributeDataType.F64, string units = null)
         {
             string defaultValue, channelName;
             defaultValue = channelName = string.Empty;

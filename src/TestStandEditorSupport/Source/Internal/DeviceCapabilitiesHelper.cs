@@ -26,7 +26,7 @@ namespace NationalInstruments.InstrumentStudio.TestStandEditorSupport.Internal
                 helper = new DeviceCapabilitiesHelper();
                 helper._getJsonCapabilitiesForModelNameDelegate = (string modelName) =>
                 {
-                    return NationalInstruments.NIFgenCapabilities.Internal.CapabilitiesProvider.GetCapabilities(modelName);
+                    return NationalInstruments.NIFGenCapabilities.Internal.CapabilitiesProvider.GetCapabilities(modelName);
                 };
                 helper._createStaticCapabilitiesDelegate = (string capabilitiesString) =>
                 {
@@ -51,7 +51,7 @@ namespace NationalInstruments.InstrumentStudio.TestStandEditorSupport.Internal
                 helper = new DeviceCapabilitiesHelper();
                 helper._getJsonCapabilitiesForModelNameDelegate = (string modelName) =>
                 {
-                    return NationalInstruments.NIDcPowerCapabilities.Internal.CapabilitiesProvider.GetCapabilities(modelName);
+                    return NationalInstruments.NIDCPowerCapabilities.Internal.CapabilitiesProvider.GetCapabilities(modelName);
                 };
                 helper._createStaticCapabilitiesDelegate = (string capabilitiesString) =>
                 {

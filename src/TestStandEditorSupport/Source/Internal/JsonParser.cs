@@ -42,10 +42,15 @@ namespace NationalInstruments.InstrumentStudio.TestStandEditorSupport.Internal
             return token.ToObject<T>();
         }
 
-        public T TryGetValueForKeyOrDefault<T>(string keyPath, T defaultValue)
+        public T TryGetValueForKeyOrDefault<T>(string keyPath, T defaultValue = default(T))
         {
             var token = GetTokenFromPath(keyPath);
             return token == null ? defaultValue : token.ToObject<T>();
+        }
+
+        public int GetArrayLength(string keyPath)
+        {
+            return (GetTokenFromPath(keyPath) as JArray)?.Count ?? 0;
         }
 
         public bool IsObjectEmpty(string keyPath)

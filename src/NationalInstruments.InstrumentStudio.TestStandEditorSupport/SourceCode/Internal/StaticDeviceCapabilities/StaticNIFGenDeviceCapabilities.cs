@@ -38,12 +38,12 @@ namespace NationalInstruments.InstrumentStudio.TestStandEditorSupport.Internal
 
         private static readonly IEnumerable<IAttribute> _commonSweepableAttributes = new[]
         {
-            AttributeInformation.CreateSweepableAttribute(Strings.Frequency, 1250104, "func_frequency", isAliasedToKey: true, units: Strings.UnitsHertz),
-            AttributeInformation.CreateSweepableAttribute(Strings.Amplitude, 1250102, "func_amplitude", isAliasedToKey: true, units: Strings.UnitsVoltsPeakToPeak),
-            AttributeInformation.CreateSweepableAttribute(Strings.DCOffset, 1250103, "func_dc_offset", isAliasedToKey: true, units: Strings.UnitsVolts),
-            AttributeInformation.CreateSweepableAttribute(Strings.StartPhase, 1250105, "func_start_phase", isAliasedToKey: true, units: Strings.UnitsDegrees),
-            AttributeInformation.CreateSweepableAttribute(Strings.DutyCycle, 1250106, "func_duty_cycle_high", isAliasedToKey: true, units: Strings.UnitsPercent),
-            AttributeInformation.CreateSweepableAttribute(Strings.DigitalGain, 1150254, "digital_gain", isAliasedToKey: true, units: Strings.UnitsNone)
+            AttributeInformation.CreateSweepableAttribute(Strings.Frequency, 1250104, "func_frequency", isChannelBased: true, units: Strings.UnitsHertz),
+            AttributeInformation.CreateSweepableAttribute(Strings.Amplitude, 1250102, "func_amplitude", isChannelBased: true, units: Strings.UnitsVoltsPeakToPeak),
+            AttributeInformation.CreateSweepableAttribute(Strings.DCOffset, 1250103, "func_dc_offset", isChannelBased: true, units: Strings.UnitsVolts),
+            AttributeInformation.CreateSweepableAttribute(Strings.StartPhase, 1250105, "func_start_phase", isChannelBased: true, units: Strings.UnitsDegrees),
+            AttributeInformation.CreateSweepableAttribute(Strings.DutyCycle, 1250106, "func_duty_cycle_high", isChannelBased: true, units: Strings.UnitsPercent),
+            AttributeInformation.CreateSweepableAttribute(Strings.DigitalGain, 1150254, "digital_gain", isChannelBased: true, units: Strings.UnitsNone)
         };
 
         private static readonly IEnumerable<IAttribute> _arbModeSweepableAttributes = new[]

@@ -1,0 +1,7 @@
+namespace NationalInstruments.InstrumentStudio.TestStandEditorSupport.Internal
+{
+    internal interface IInstrumentStudioProcessObserver
+    {
+        void OnProcessTerminated(long parentWindowHandle);
+    }
+}
