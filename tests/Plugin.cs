@@ -32,6 +32,12 @@ namespace TestStandEditorSupport.Tests
             return container.GetExportedValue<IIOConfigurationPlugin>();
         }
 
+        /// <summary>Writes a capabilities document where the capability library stand-ins read it.</summary>
+        public static void WriteCapabilities(string driverName, string modelName, string json)
+        {
+            WriteFile(Path.Combine(CapabilitiesFolder, driverName, modelName + ".json"), json);
+        }
+
         public static string WriteFile(string name, string text)
         {
             var path = Path.Combine(Folder, name);
