@@ -13,11 +13,16 @@ namespace TestStandEditorSupport.Tests
     /// <summary>Gets the plug-in as TestStand does, and the folders the tests write into.</summary>
     internal static class Plugin
     {
-        public static readonly string Folder = Path.Combine(Path.GetTempPath(), "TestStandEditorSupport.Tests." + System.Diagnostics.Process.GetCurrentProcess().Id);
+        public static readonly string Folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TestFiles");
         public static readonly string CapabilitiesFolder = Path.Combine(Folder, "capabilities");
 
         static Plugin()
         {
+            if (Directory.Exists(Folder))
+            {
+                Directory.Delete(Folder, true);
+            }
+
             Directory.CreateDirectory(Folder);
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Folder, "registry"));
             Environment.SetEnvironmentVariable("NI_CAPABILITIES_DIR", CapabilitiesFolder);
