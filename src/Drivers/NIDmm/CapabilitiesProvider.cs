@@ -1,4 +1,4 @@
-using System.Text;
+using NationalInstruments.InstrumentStudio.TestStandEditorSupport.Internal;
 
 namespace NationalInstruments.NIDmmCapabilities.Internal
 {
@@ -14,14 +14,7 @@ namespace NationalInstruments.NIDmmCapabilities.Internal
 		/// <returns>The capabilities as a JSON string.</returns>
 		public static string GetCapabilities(string modelName)
 		{
-			uint actualSize = 0;
-			var capabilitiesInfo = new StringBuilder();
-			NIDmmCapabilitiesWrapper.GetCapabilitiesForModelName(modelName, 0, ref actualSize, ref capabilitiesInfo);
-
-			capabilitiesInfo = new StringBuilder((int)actualSize);
-			NIDmmCapabilitiesWrapper.GetCapabilitiesForModelName(modelName, actualSize, ref actualSize, ref capabilitiesInfo);
-
-			return capabilitiesInfo.ToString();
+			return CapabilitiesUtility.GetCapabilities(NIDmmCapabilitiesWrapper.GetCapabilitiesForModelName, modelName);
 		}
 	}
 }

@@ -1,4 +1,4 @@
-using System.Text;
+using NationalInstruments.InstrumentStudio.TestStandEditorSupport.Internal;
 
 namespace NationalInstruments.NIDCPowerCapabilities.Internal
 {
@@ -14,14 +14,7 @@ namespace NationalInstruments.NIDCPowerCapabilities.Internal
 		/// <returns>The capabilities as a JSON string.</returns>
 		public static string GetCapabilities(string modelName)
 		{
-			uint actualSize = 0;
-			var capabilitiesInfo = new StringBuilder();
-			NIDCPowerCapabilitiesWrapper.GetCapabilitiesForModelName(modelName, 0, ref actualSize, ref capabilitiesInfo);
-
-			capabilitiesInfo = new StringBuilder((int)actualSize);
-			NIDCPowerCapabilitiesWrapper.GetCapabilitiesForModelName(modelName, actualSize, ref actualSize, ref capabilitiesInfo);
-
-			return capabilitiesInfo.ToString();
+			return CapabilitiesUtility.GetCapabilities(NIDCPowerCapabilitiesWrapper.GetCapabilitiesForModelName, modelName);
 		}
 	}
 }

@@ -1,4 +1,4 @@
-using System.Text;
+using NationalInstruments.InstrumentStudio.TestStandEditorSupport.Internal;
 
 namespace NationalInstruments.NIFGenCapabilities.Internal
 {
@@ -14,14 +14,7 @@ namespace NationalInstruments.NIFGenCapabilities.Internal
 		/// <returns>The capabilities as a JSON string.</returns>
 		public static string GetCapabilities(string modelName)
 		{
-			uint actualSize = 0;
-			var capabilitiesInfo = new StringBuilder();
-			NIFGenCapabilitiesWrapper.GetCapabilitiesForModelName(modelName, 0, ref actualSize, ref capabilitiesInfo);
-
-			capabilitiesInfo = new StringBuilder((int)actualSize);
-			NIFGenCapabilitiesWrapper.GetCapabilitiesForModelName(modelName, actualSize, ref actualSize, ref capabilitiesInfo);
-
-			return capabilitiesInfo.ToString();
+			return CapabilitiesUtility.GetCapabilities(NIFGenCapabilitiesWrapper.GetCapabilitiesForModelName, modelName);
 		}
 	}
 }
