@@ -37,15 +37,15 @@ namespace TestStandEditorSupport.Tests
             }
         }
 
+        /// <summary>Waits for the stand-in, up to 10 s.</summary>
+        private static void WaitUntil(Func<bool> condition)
+        {
+            for (var stopwatch = Stopwatch.StartNew(); !condition() && stopwatch.ElapsedMilliseconds < 10000; Thread.Sleep(50)) { }
+        }
+
         private static string[] WaitForLog(string log, int lines)
         {
-            for (var stopwatch = Stopwatch.StartNew(); stopwatch.ElapsedMilliseconds < 10000; Thread.Sleep(50))
-            {
-                if (File.Exists(log) && File.ReadAllLines(log).Length >= lines)
-                {
-                    break;
-                }
-            }
+            WaitUntil(() => File.Exists(log) && File.ReadAllLines(log).Length >= lines);
 
             return File.Exists(log) ? File.ReadAllLines(log) : new string[0];
         }
@@ -115,7 +115,7 @@ namespace TestStandEditorSupport.Tests
             var pipe = Path.Combine(Path.GetTempPath(), "CoreFxPipe_{367514E1-BFC2-4C1C-B655-87FCEA84FF2E}.22.0");
             using (var instrumentStudio = Process.Start(new ProcessStartInfo(Path.Combine(Path.GetDirectoryName(log), "InstrumentStudio"), "-singledocumenteditor 42") { UseShellExecute = false }))
             {
-                for (var stopwatch = Stopwatch.StartNew(); !File.Exists(pipe) && stopwatch.ElapsedMilliseconds < 10000; Thread.Sleep(50)) { }
+                WaitUntil(() => File.Exists(pipe));
 
                 plugin.Cleanup();
 

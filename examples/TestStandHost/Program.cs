@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel.Composition.Hosting;
 using System.IO;
-using System.Linq;
 using NationalInstruments.TestStand.IOConfigurationPlugin;
 
 namespace TestStandHost
