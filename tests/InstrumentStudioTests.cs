@@ -3,7 +3,9 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using Microsoft.Win32;
+using NationalInstruments.TestStand.IOConfigurationPlugin;
 using Xunit;
 
 namespace TestStandEditorSupport.Tests
@@ -117,12 +119,29 @@ namespace TestStandEditorSupport.Tests
             {
                 WaitUntil(() => File.Exists(pipe));
 
+                // Editing in another version ends when that version's editor closes, though 22.0 stays open.
+                var otherLog = InstallInstrumentStudio("23.0");
+                Assert.True(EditsWithin10Seconds(plugin, "23.0", path));
+                Assert.Equal(2, File.ReadAllLines(otherLog).Length);
+
                 plugin.Cleanup();
 
                 Assert.True(instrumentStudio.WaitForExit(10000));
             }
 
             Assert.Equal("cleanupsingledocumentmodaleditor/" + ProjectName, File.ReadAllLines(log)[2]);
+
+            // TestStand can edit again after it has cleaned up, and waits till the process watcher (every second) sees the editor close.
+            log = InstallInstrumentStudio("23.0");
+            var stopwatch = Stopwatch.StartNew();
+            Assert.True(EditsWithin10Seconds(plugin, "23.0", path));
+            Assert.InRange(stopwatch.ElapsedMilliseconds, 900, 10000);
+            Assert.Equal(2, File.ReadAllLines(log).Length);
+        }
+
+        private static bool EditsWithin10Seconds(IIOConfigurationPlugin plugin, string version, string path)
+        {
+            return Task.Run(() => plugin.LaunchApplicationForRoundTrip(version, path, null, 42, false)).Wait(10000);
         }
 
         [Fact]

@@ -34,12 +34,15 @@ namespace NationalInstruments.InstrumentStudio.TestStandEditorSupport.Internal
             _instrumentStudioVersionsUsed.Clear();
 
             _instrumentStudioProcessWatcher?.Cleanup();
+            _instrumentStudioProcessWatcher = null;
 
             _roundTripEventWaitHandle.Set();
         }
 
         public WaitHandle StartAndMonitorProcess(string versionAsString, long parentWindowHandle)
         {
+            _roundTripEventWaitHandle.Reset();
+
             if (!InstrumentStudioAutomationUtility.LaunchInstrumentStudio(versionAsString, parentWindowHandle, out var path))
             {
                 throw new Exception(string.Format(Strings.LaunchApplicationExceptionMessage, versionAsString));
@@ -47,8 +50,9 @@ namespace NationalInstruments.InstrumentStudio.TestStandEditorSupport.Internal
 
             _instrumentStudioVersionsUsed.Add(versionAsString);
 
-            if (_instrumentStudioProcessWatcher == null)
+            if (_instrumentStudioProcessWatcher?.InstrumentStudioPath != path)
             {
+                _instrumentStudioProcessWatcher?.Cleanup();
                 _instrumentStudioProcessWatcher = new InstrumentStudioProcessWatcher(this, path);
             }
 

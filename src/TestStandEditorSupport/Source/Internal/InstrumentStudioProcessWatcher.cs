@@ -23,6 +23,8 @@ namespace NationalInstruments.InstrumentStudio.TestStandEditorSupport.Internal
             _timer.Elapsed += TimerElapsed;
         }
 
+        public string InstrumentStudioPath => _instrumentStudioPath;
+
         public void Start(long parentWindowHandle)
         {
             _parentWindowHandle = parentWindowHandle;
