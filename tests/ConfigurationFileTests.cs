@@ -34,6 +34,10 @@ namespace TestStandEditorSupport.Tests
 
             Assert.Equal(Path.Combine(Plugin.Folder, "Copy.instudioTask"), path);
             Assert.Equal(data, plugin.SerializeFromFile("23.0", path));
+
+            Assert.Equal("Exception occured while deserializing to \"Copy.instudioTask\".",
+                Assert.Throws<Exception>(() => plugin.DeserializeToFile("23.0", new byte[0], Plugin.Folder, "Copy.instudioTask", false)).Message);
+            Assert.Equal(data, plugin.SerializeFromFile("23.0", path));
         }
 
         [Fact]

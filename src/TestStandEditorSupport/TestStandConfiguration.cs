@@ -270,7 +270,10 @@ namespace NationalInstruments.InstrumentStudio.TestStandEditorSupport
       try
       {
         var filePath = Path.Combine(directoryPath, fileName);
-        File.WriteAllBytes(filePath, serializedData);
+        using (var fileStream = new FileStream(filePath, overwriteFile ? FileMode.Create : FileMode.CreateNew))
+        {
+          fileStream.Write(serializedData, 0, serializedData.Length);
+        }
         return filePath;
       }
       catch(Exception e)
