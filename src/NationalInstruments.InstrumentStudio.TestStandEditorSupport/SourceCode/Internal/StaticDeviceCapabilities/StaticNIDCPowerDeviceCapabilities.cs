@@ -79,17 +79,17 @@ namespace NationalInstruments.InstrumentStudio.TestStandEditorSupport.Internal
 
         public static readonly IEnumerable<IAttribute> CustomTransientResponseSweepableAttributes = new[]
         {
-            AttributeInformation.CreateSweepableAttribute(Strings.VoltageGainBandwidth, 1150067, "voltage_gain_bandwidth", true, units: Strings.UnitsVolts),
+            AttributeInformation.CreateSweepableAttribute(Strings.VoltageGainBandwidth, 1150067, "voltage_gain_bandwidth", true, units: Strings.UnitsHertz),
 
-            AttributeInformation.CreateSweepableAttribute(Strings.VoltageCompensationFrequency, 1150068, "voltage_compensation_frequency", true, units: Strings.UnitsVolts),
+            AttributeInformation.CreateSweepableAttribute(Strings.VoltageCompensationFrequency, 1150068, "voltage_compensation_frequency", true, units: Strings.UnitsHertz),
 
-            AttributeInformation.CreateSweepableAttribute(Strings.VoltagePoleZeroRatio, 1150069, "voltage_pole_zero_ratio", true, units: Strings.UnitsVolts),
+            AttributeInformation.CreateSweepableAttribute(Strings.VoltagePoleZeroRatio, 1150069, "voltage_pole_zero_ratio", true, units: Strings.UnitsNone),
 
-            AttributeInformation.CreateSweepableAttribute(Strings.CurrentGainBandwidth, 1150070, "current_gain_bandwidth", true, units: Strings.UnitsAmperes),
+            AttributeInformation.CreateSweepableAttribute(Strings.CurrentGainBandwidth, 1150070, "current_gain_bandwidth", true, units: Strings.UnitsHertz),
 
-            AttributeInformation.CreateSweepableAttribute(Strings.CurrentCompensationFrequency, 1150071, "current_compensation_frequency", true, units: Strings.UnitsAmperes),
+            AttributeInformation.CreateSweepableAttribute(Strings.CurrentCompensationFrequency, 1150071, "current_compensation_frequency", true, units: Strings.UnitsHertz),
 
-            AttributeInformation.CreateSweepableAttribute(Strings.CurrentPoleZeroRatio, 1150072, "current_pole_zero_ratio", true, units: Strings.UnitsAmperes)
+            AttributeInformation.CreateSweepableAttribute(Strings.CurrentPoleZeroRatio, 1150072, "current_pole_zero_ratio", true, units: Strings.UnitsNone)
         };
 
         public static readonly IEnumerable<IAttribute> PulsingSweepableAttributes = new[]

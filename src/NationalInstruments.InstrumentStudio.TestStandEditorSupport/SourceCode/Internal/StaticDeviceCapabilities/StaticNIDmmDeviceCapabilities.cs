@@ -12,7 +12,7 @@ namespace NationalInstruments.InstrumentStudio.TestStandEditorSupport.Internal
 
             AttributeInformation.CreateSweepableAttribute(Strings.ApertureTime, 1250321, "aperture_time", units: Strings.UnitsApertureTime),
 
-            AttributeInformation.CreateSweepableAttribute(Strings.NumberOfAverages, 1150032, "number_of_averages", false, AttributeDataType.I32, Strings.UnitsVolts)
+            AttributeInformation.CreateSweepableAttribute(Strings.NumberOfAverages, 1150032, "number_of_averages", false, AttributeDataType.I32, Strings.UnitsNone)
         };
 
         public static StaticNIDmmDeviceCapabilities DefaultCapabilities { get; } = new StaticNIDmmDeviceCapabilities();

@@ -50,7 +50,7 @@ namespace NationalInstruments.InstrumentStudio.TestStandEditorSupport.Internal
         {
             AttributeInformation.CreateSweepableAttribute(Strings.ArbitraryWaveformOffset, 1250203, "arb_offset", true, units: Strings.UnitsVolts),
             AttributeInformation.CreateSweepableAttribute(Strings.ArbitraryWaveformGain, 1250202, "arb_gain", true, units: Strings.UnitsNone),
-            AttributeInformation.CreateSweepableAttribute(Strings.ArbitraryWaveformSampleRate, 1250204, "arb_sample_rate", true, units: Strings.UnitsSeconds)
+            AttributeInformation.CreateSweepableAttribute(Strings.ArbitraryWaveformSampleRate, 1250204, "arb_sample_rate", true, units: Strings.UnitsSamplesPerSecond)
         };
 
         public static StaticNIFGenDeviceCapabilities DefaultCapabilities { get; } = new StaticNIFGenDeviceCapabilities();
