@@ -543,13 +543,13 @@ namespace NationalInstruments.InstrumentStudio.TestStandEditorSupport
       if (!AutomationClient.SendCommandWithRetry(versionAsString, "createsingledocumentmodaleditor",
         new string[] { parentWindowHandle.ToString(), windowTitle, roundTripProjectName }))
       {
-        return;
+        throw new Exception(string.Format(Strings.LaunchApplicationExceptionMessage, versionAsString));
       }
 
       if (!AutomationClient.SendCommandWithRetry(versionAsString, "loadinstudiotask", new string[] { roundTripProjectName,
         instudioTaskStoragePath, ProcessController.EventName }))
       {
-        return;
+        throw new Exception(string.Format(Strings.LaunchApplicationExceptionMessage, versionAsString));
       }
 
       waitHandle.WaitOne();
@@ -565,7 +565,7 @@ namespace NationalInstruments.InstrumentStudio.TestStandEditorSupport
         new string[] { GetRoundTripProjectName(), measConfigStoragePath, pinMapFilePath, windowTitle, parentWindowHandle.ToString(),
         ProcessController.EventName }))
       {
-        return;
+        throw new Exception(string.Format(Strings.LaunchApplicationExceptionMessage, versionAsString));
       }
 
       waitHandle.WaitOne();
