@@ -103,11 +103,27 @@ namespace NationalInstruments.InstrumentStudio.TestStandEditorSupport.Internal
         {
             try
             {
-                return Process.GetProcessesByName("InstrumentStudio").Any(process => process.MainModule.FileName == path);
+                // Count, not Any: every process is looked at and disposed.
+                return Process.GetProcessesByName("InstrumentStudio").Count(process => IsProcessAtPath(process, path)) > 0;
             }
             catch
             {
                 return false;
+            }
+        }
+
+        private static bool IsProcessAtPath(Process process, string path)
+        {
+            using (process)
+            {
+                try
+                {
+                    return process.MainModule.FileName == path;
+                }
+                catch
+                {
+                    return false;
+                }
             }
         }
 

@@ -45,7 +45,10 @@ namespace NationalInstruments.InstrumentStudio.TestStandEditorSupport.Resources
                 return null;
             }
 
-            return new DrawingIcon(stream.Stream);
+            using (stream.Stream)
+            {
+                return new DrawingIcon(stream.Stream);
+            }
         }
 
 
