@@ -167,7 +167,7 @@ namespace NationalInstruments.InstrumentStudio.TestStandEditorSupport
 
       var jsonParser = JsonUtility.GetJsonParserForSerializedData(SerializeFromFile(version, filePath));
 
-      if ((string)jsonParser.TryGetValueForKeyOrDefault<string>("PluginIdentifier") != ID)
+      if (jsonParser.TryGetValueForKeyOrDefault<string>("PluginIdentifier") != ID)
       {
         return false;
       }
@@ -302,7 +302,7 @@ namespace NationalInstruments.InstrumentStudio.TestStandEditorSupport
         }
         else
         {
-          throw new Exception(string.Format(Strings.EditorVersionTooOldExceptionMessage, "22.2"));
+          throw new Exception(string.Format(Strings.EditorVersionTooOldExceptionMessage, measConfigVersion));
         }
       }
       else

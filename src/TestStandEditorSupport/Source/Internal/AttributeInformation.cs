@@ -29,19 +29,13 @@ namespace NationalInstruments.InstrumentStudio.TestStandEditorSupport.Internal
         public static AttributeInformation CreateDisplayAttribute(string displayName, ulong id, string currentValue, 
             string channelName, bool isChannelBased)
         {
-            string nullableUnits;
-            string emptyPythonName = nullableUnits = string.Empty;
-
-            return new AttributeInformation(displayName, id, emptyPythonName, currentValue, isChannelBased, channelName, AttributeDataType.Unknown, nullableUnits);
+            return new AttributeInformation(displayName, id, string.Empty, currentValue, isChannelBased, channelName, AttributeDataType.Unknown, string.Empty);
         }
 
         public static AttributeInformation CreateSweepableAttribute(string displayName, ulong id, string pythonName, 
             bool isChannelBased = false, AttributeDataType type = AttributeDataType.F64, string units = null)
         {
-            string defaultValue, channelName;
-            defaultValue = channelName = string.Empty;
-
-            return new AttributeInformation(displayName, id, pythonName, defaultValue, isChannelBased, channelName, type, units);
+            return new AttributeInformation(displayName, id, pythonName, string.Empty, isChannelBased, string.Empty, type, units);
         }
     }
 }

@@ -19,14 +19,12 @@ namespace NationalInstruments.InstrumentStudio.TestStandEditorSupport.Internal
 
         public static string CreateQualifiedStringForJson(string input, int index)
         {
-            var delimitedString = input + OpenSquareBracket + index + ClosingSquareBracket;
-            return delimitedString;
+            return input + OpenSquareBracket + index + ClosingSquareBracket;
         }
 
         public static string CreateQualifiedString(string property, string jsonKey)
         {
-            var qualifiedString = jsonKey + property;
-            return qualifiedString;
+            return jsonKey + property;
         }
 
         public bool IsKeyPathValid(string keyPath)

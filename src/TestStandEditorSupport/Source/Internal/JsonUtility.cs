@@ -6,10 +6,7 @@ namespace NationalInstruments.InstrumentStudio.TestStandEditorSupport.Internal
     {
         public static JsonParser GetJsonParserForSerializedData(byte[] serializedData)
         {
-            var jsonString = Encoding.UTF8.GetString(serializedData);
-            var json = new JsonParser(jsonString);
-            
-            return json;
+            return new JsonParser(Encoding.UTF8.GetString(serializedData));
         }
         
         public static T GetPotentialSessionProperty<T>(JsonParser json, ulong index, string propertyKey)
