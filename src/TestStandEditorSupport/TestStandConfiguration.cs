@@ -203,8 +203,8 @@ namespace NationalInstruments.InstrumentStudio.TestStandEditorSupport
 
       var potentialSessionsKey = "PotentialSessions";
 
-      for (ulong sessionCounter = (ulong)jsonParser.GetArrayLength(potentialSessionsKey),
-            sessionIndex = 0; sessionIndex < sessionCounter; ++sessionIndex)
+      for (ulong sessionCount = (ulong)jsonParser.GetArrayLength(potentialSessionsKey),
+            sessionIndex = 0; sessionIndex < sessionCount; ++sessionIndex)
       {
         //  For c-only sessions, this plugin doesnt support runtime checks, user has to determine this.
         if (!JsonUtility.GetPotentialSessionProperty<bool>(jsonParser, sessionIndex, "IsCustomPanel"))
@@ -401,25 +401,20 @@ namespace NationalInstruments.InstrumentStudio.TestStandEditorSupport
       var attributes = new List<IAttribute>();
 
       var attributesJsonParser = JsonUtility.GetJsonParserForSerializedData(serializedData);
-      var attributeListKey = "PotentialSessions[" + index + "]."
-        + "AttributeList";
+      var attributeListKey = "PotentialSessions[" + index + "].AttributeList";
 
-      for (ulong attributeCounter = (ulong)attributesJsonParser.GetArrayLength(attributeListKey), attributeIndex = 0;
-        attributeIndex < attributeCounter; ++attributeIndex)
+      for (ulong attributeCount = (ulong)attributesJsonParser.GetArrayLength(attributeListKey), attributeIndex = 0;
+        attributeIndex < attributeCount; ++attributeIndex)
       {
         string attributeQualifiedString = JsonParser.CreateQualifiedStringForJson(attributeListKey, (int)attributeIndex);
 
-        string fullName = attributesJsonParser.TryGetValueForKeyOrDefault<string>(attributeQualifiedString + "."
-          + "FullName");
+        string fullName = attributesJsonParser.TryGetValueForKeyOrDefault<string>(attributeQualifiedString + ".FullName");
 
-        string displayCurrentValue = attributesJsonParser.TryGetValueForKeyOrDefault<string>(attributeQualifiedString + "."
-          + "FormattedCurrentValue");
+        string displayCurrentValue = attributesJsonParser.TryGetValueForKeyOrDefault<string>(attributeQualifiedString + ".FormattedCurrentValue");
 
-        bool isChannelBased = attributesJsonParser.TryGetValueForKeyOrDefault<bool>(attributeQualifiedString + "."
-          + "IsChannelBased");
+        bool isChannelBased = attributesJsonParser.TryGetValueForKeyOrDefault<bool>(attributeQualifiedString + ".IsChannelBased");
 
-        string channelName = attributesJsonParser.TryGetValueForKeyOrDefault<string>(attributeQualifiedString + "."
-          + "Channel");
+        string channelName = attributesJsonParser.TryGetValueForKeyOrDefault<string>(attributeQualifiedString + ".Channel");
 
         attributes.Add(AttributeInformation.CreateDisplayAttribute(fullName, attributeIndex, displayCurrentValue, channelName,
           isChannelBased));
